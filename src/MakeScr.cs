@@ -146,6 +146,14 @@ public class MakeScr : MonoBehaviour
 
     }
 
+    public void tapFoam()
+    {
+		// One tap pours the foam: its tap's collider and hint go, so a second tap cannot pour again.
+		ob.transform.GetChild(0).gameObject.GetComponent<BoxCollider>().enabled = false;
+		ob.transform.GetChild(0).gameObject.transform.GetChild(0).gameObject.SetActive(false);
+        GameManager.Instance.flag = true;
+    }
+
 	IEnumerator ShowSpoonIndicator()
 	{
         spoon.SetActive(false);
