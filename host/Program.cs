@@ -40,7 +40,7 @@ namespace Host
 				Engine.Load(build);
 		}
 
-		static void Command(string line)
+		public static void Command(string line)
 		{
 			var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0) return;

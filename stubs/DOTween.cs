@@ -28,7 +28,8 @@ namespace DG.Tweening
 		void Update()
 		{
 			elapsed += Time.deltaTime;
-			float t = duration <= 0 ? 1 : Math.Min(1f, elapsed / duration);
+			// Frames of 0.02 s add up to a little under a whole second in floats: round that away.
+			float t = duration <= 0 || elapsed / duration > 0.9999f ? 1 : elapsed / duration;
 			var height = power * (float)Math.Abs(Math.Sin(t * Math.PI * jumps));
 			transform.localPosition = Vector3.Lerp(from, to, t) + new Vector3(0, height, 0);
 			if (t < 1) return;

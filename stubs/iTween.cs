@@ -69,7 +69,8 @@ public class iTween : MonoBehaviour
 	{
 		if (stopped) return;
 		elapsed += Time.deltaTime;
-		float t = duration <= 0 ? 1 : Math.Min(1f, elapsed / duration);
+		// Frames of 0.02 s add up to a little under a whole second in floats: round that away.
+		float t = duration <= 0 || elapsed / duration > 0.9999f ? 1 : elapsed / duration;
 		Value = Vector3.Lerp(from, to, Ease(ease, forward ? t : 1 - t));
 		if (t < 1) return;
 		Value = forward ? to : from;

@@ -8,14 +8,24 @@ using Xunit;
 
 static class Play
 {
-	/// <summary>Runs the host on a scene with the commands, one a line; returns what it printed,
-	/// which must hold no exception.</summary>
-	public static string Scene(int scene, string commands)
+	/// <summary>Runs the host on a scene with the commands, one a line (or split by "; "); returns
+	/// what it printed.</summary>
+	public static string Scene(int scene, string commands) =>
+		Capture(() => Host.Program.Run(scene, new StringReader(commands.Replace("; ", "\n"))));
+
+	/// <summary>More commands in the scene that runs.</summary>
+	public static string Commands(string commands) => Capture(() =>
+	{
+		foreach (var line in commands.Split("; ")) Host.Program.Command(line);
+	});
+
+	/// <summary>What the game printed while it ran, which must hold no exception.</summary>
+	public static string Capture(Action run)
 	{
 		var output = new StringWriter();
 		var saved = Console.Out;
 		Console.SetOut(output);
-		try { Host.Program.Run(scene, new StringReader(commands.Replace("; ", "\n"))); }
+		try { run(); }
 		finally { Console.SetOut(saved); }
 		Assert.DoesNotContain("Exception", output.ToString());
 		return output.ToString();
