@@ -124,10 +124,10 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			if (active == value) return;
-			bool was = activeInHierarchy;
+			var before = Engine.Tree(this).Where(o => o.activeInHierarchy).ToList();
 			active = value;
-			if (was == activeInHierarchy || Engine.loading) return;
-			var affected = Engine.Tree(this).Where(o => o.activeInHierarchy == value).ToList();
+			if (Engine.loading) return;
+			var affected = value ? Engine.Tree(this).Where(o => o.activeInHierarchy).ToList() : before;
 			foreach (var o in affected)
 				foreach (var b in o.components.OfType<Behaviour>().Where(b => b.enabled).ToList())
 					b.Toggled(value);
