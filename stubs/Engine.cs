@@ -21,12 +21,11 @@ namespace UnityEngine
 		internal static bool loading;
 		internal static int? pendingScene;
 		static long frame;
-		static bool pressPending, releasePending;
+		static bool pressPending, releasePending, held;
 		static GameObject pressed;
 
 		public static double time => frame * (double)FrameTime;
 		public static Vector3 pointer { get; set; }
-		public static bool held { get; private set; }
 		public static IEnumerable<GameObject> All => objects.ToList();
 
 		/// <summary>Clears every object and all engine state, as a fresh start of the program.</summary>
