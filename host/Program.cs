@@ -108,9 +108,12 @@ namespace Host
 				return;
 			}
 			var t = o.transform;
-			var sprite = o.GetComponent<SpriteRenderer>()?.sprite;
+			var renderer = o.GetComponent<SpriteRenderer>();
+			var sprite = renderer?.sprite;
+			var text = o.GetComponent<UnityEngine.UI.Text>();
 			Console.WriteLine(FormattableString.Invariant(
-				$"{name} active={o.activeInHierarchy} pos={t.localPosition} scale={t.localScale} angle={t.localEulerAngles.z:F2} sprite={(sprite ? sprite.name : "none")}"));
+				$"{name} active={o.activeInHierarchy} pos={t.localPosition} scale={t.localScale} angle={t.localEulerAngles.z:F2} sprite={(sprite ? sprite.name + (renderer.enabled ? "" : " (hidden)") : "none")}")
+				+ (text ? " text=\"" + text.text + "\"" : ""));
 		}
 	}
 }
