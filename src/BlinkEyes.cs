@@ -68,7 +68,7 @@ public class BlinkEyes : MonoBehaviour
     private void OnDisable()
     {
         GameManager.Instance.Close = true;
-		StopCoroutine(Blink());
+		StopAllCoroutines();
 
     }
     

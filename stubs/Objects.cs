@@ -68,8 +68,8 @@ namespace UnityEngine
 			return StartCoroutine((IEnumerator)method.Invoke(this, count == 0 ? null : new[] { value }));
 		}
 
-		/// <summary>Stops that very enumerator, if it runs on this behaviour.</summary>
-		public void StopCoroutine(IEnumerator routine) => Engine.Stop(c => c.owner == this && c.routine == routine);
+		/// <summary>Stops every coroutine that runs on this behaviour.</summary>
+		public void StopAllCoroutines() => Engine.Stop(c => c.owner == this);
 	}
 
 	public class Coroutine

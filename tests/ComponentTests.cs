@@ -93,12 +93,18 @@ public class ComponentTests
 	}
 
 	[Fact]
-	public void PowerUpRotationTurnsAboutZByItsSpeedEachSecond()
+	public void PowerUpRotationTurnsAboutZByItsSpeedEachSecondAndBackwardsWhenReversed()
 	{
-		GameObject spinner = null;
-		Play.Build(() => (spinner = new GameObject("spinner")).AddComponent<PowerUpRotation>().rotationSpeed = 90);
+		GameObject spinner = null, reversed = null;
+		Play.Build(() =>
+		{
+			(spinner = new GameObject("spinner")).AddComponent<PowerUpRotation>().rotationSpeed = 90;
+			(reversed = new GameObject("reversed")).AddComponent<PowerUpRotation>().SetReverse(true);
+			reversed.GetComponent<PowerUpRotation>().rotationSpeed = 90;
+		});
 		Engine.Wait(1);
 		Assert.Equal(90f, spinner.transform.localEulerAngles.z, 2);
+		Assert.Equal(270f, reversed.transform.localEulerAngles.z, 2);
 	}
 
 	[Fact]
