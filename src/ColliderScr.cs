@@ -172,8 +172,7 @@ public class ColliderScr : MonoBehaviour
             if (gameObject.GetComponent<ChangeOrder>() != null)
             {
                 gameObject.GetComponent<ChangeOrder>().enabled = false;
-                int ctr = transform.gameObject.transform.childCount;
-                for (int x = 0; x < ctr; x++)
+                for (int x = 0; x < transform.gameObject.transform.childCount; x++)
                 {
                     if (transform.gameObject.transform.GetChild(x).gameObject.GetComponent<ChangeOrder>() != null)
                     {

@@ -68,10 +68,7 @@ public class CupboardScr : MonoBehaviour
 
         // An item object with two children enables the collider on child 1; otherwise its own
         // collider and its hint child 0 are enabled.
-        int child2 = GameObject.Find(x.ToString()).gameObject.transform.childCount;
-
-
-        if (child2 == 2)
+        if (GameObject.Find(x.ToString()).transform.childCount == 2)
         {
             (GameObject.Find(x.ToString()).transform.GetChild(1).gameObject.GetComponent<BoxCollider>()).enabled = true;
         }

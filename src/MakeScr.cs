@@ -84,9 +84,8 @@ public class MakeScr : MonoBehaviour
         if (o.GetComponent<ChangeOrder>() != null)
 		{
             o.GetComponent<ChangeOrder>().enabled = false;
-            // Loop bounds: i holds the child count and j walks it, so only direct children are
-            // switched off, not deeper descendants.
-            for (int i = o.transform.childCount, j = 0; j < i; j++)
+            // Only direct children are switched off, not deeper descendants.
+            for (int j = 0; j < o.transform.childCount; j++)
 			{
 				if(o.transform.GetChild(j).gameObject.GetComponent<ChangeOrder>() != null)
                 {
@@ -290,7 +289,7 @@ public class MakeScr : MonoBehaviour
 		if (o.GetComponent<ChangeOrder>() != null)
 		{
 			o.GetComponent<ChangeOrder>().enabled = false;
-			for (int i = o.transform.childCount, j = 0; j < i; j++)
+			for (int j = 0; j < o.transform.childCount; j++)
 			{
 				if (o.transform.GetChild(j).gameObject.GetComponent<ChangeOrder>() != null)
 				{
