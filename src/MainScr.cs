@@ -12,10 +12,10 @@ public class MainScr : MonoBehaviour
 {
 	
 	public Sprite laughlip;
-	public static AudioClip audio;
-	public static AudioClip audio1;
-	public static AudioClip audio2;
-	public static AudioClip audio3;
+	public static AudioClip appreciationClip;
+	public static AudioClip clickClip;
+	public static AudioClip effectClip;
+	public static AudioClip moveClip;
 
 	void Start () 
 	{
@@ -61,8 +61,8 @@ public class MainScr : MonoBehaviour
 	{
 		// Random.Range with int arguments excludes the upper bound, so this picks from 1 to 19.
 		int x = UnityEngine.Random.Range (1, 20);
-		audio = Resources.Load("Sound/" +x, typeof(AudioClip)) as AudioClip;
-		GameObject.Find ("AppSnd").GetComponent<AudioSource>().clip = audio;
+		appreciationClip = Resources.Load("Sound/" +x, typeof(AudioClip)) as AudioClip;
+		GameObject.Find ("AppSnd").GetComponent<AudioSource>().clip = appreciationClip;
 		GameObject.Find ("AppSnd").GetComponent<AudioSource>().Play();
 	}
 
@@ -70,8 +70,8 @@ public class MainScr : MonoBehaviour
 	{
 		// Int Range excludes the maximum, so this picks click1 to click5.
 		int x = UnityEngine.Random.Range (1, 6);
-		audio1 = Resources.Load("Sound/click" +x, typeof(AudioClip)) as AudioClip;
-		GameObject.Find ("Sndclick").GetComponent<AudioSource>().clip = audio1;
+		clickClip = Resources.Load("Sound/click" +x, typeof(AudioClip)) as AudioClip;
+		GameObject.Find ("Sndclick").GetComponent<AudioSource>().clip = clickClip;
 		GameObject.Find ("Sndclick").GetComponent<AudioSource>().Play();
 	}
 
@@ -80,8 +80,8 @@ public class MainScr : MonoBehaviour
 	{
 		// Picks effect1 to effect7, since the upper bound 8 is excluded.
 		int x = UnityEngine.Random.Range (1, 8);
-		audio2 = Resources.Load("Sound/effect" +x, typeof(AudioClip)) as AudioClip;
-		GameObject.Find ("effclick").GetComponent<AudioSource>().clip = audio2;
+		effectClip = Resources.Load("Sound/effect" +x, typeof(AudioClip)) as AudioClip;
+		GameObject.Find ("effclick").GetComponent<AudioSource>().clip = effectClip;
 		GameObject.Find ("effclick").GetComponent<AudioSource>().Play();
 	}
 
@@ -89,8 +89,8 @@ public class MainScr : MonoBehaviour
 	{
 		// Picks move1 to move7, since the upper bound 8 is excluded.
 		int x = UnityEngine.Random.Range (1, 8);
-		audio3 = Resources.Load("Sound/move" +x, typeof(AudioClip)) as AudioClip;
-		GameObject.Find ("moveclick").GetComponent<AudioSource>().clip = audio3;
+		moveClip = Resources.Load("Sound/move" +x, typeof(AudioClip)) as AudioClip;
+		GameObject.Find ("moveclick").GetComponent<AudioSource>().clip = moveClip;
 		GameObject.Find ("moveclick").GetComponent<AudioSource>().Play();
 	}
 	public static void PlaySceneComplete()
