@@ -41,7 +41,7 @@ public class BlinkEyes : MonoBehaviour
     {             
         while (true)
         {
-            if ((gameObject.GetComponent<SpriteRenderer>() != null))
+            if (gameObject.GetComponent<SpriteRenderer>() != null)
             {
                 if (gameObject.GetComponent<SpriteRenderer>().sprite == open)
                 {

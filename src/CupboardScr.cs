@@ -60,21 +60,21 @@ public class CupboardScr : MonoBehaviour
     IEnumerator OpenDoor(int x)
     {
         GameObject.Find("d" + x).GetComponent<AudioSource>().Stop();
-        (GameObject.Find("d" + x).GetComponent<tk2dButton>()).enabled = false;
-        (GameObject.Find("d" + x).GetComponent<Animator>()).enabled = false;
-        (GameObject.Find("d" + x).GetComponent<SpriteRenderer>()).enabled = false;
-        (GameObject.Find("d" + x).transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>()).enabled = true;
+        GameObject.Find("d" + x).GetComponent<tk2dButton>().enabled = false;
+        GameObject.Find("d" + x).GetComponent<Animator>().enabled = false;
+        GameObject.Find("d" + x).GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("d" + x).transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().enabled = true;
         yield return new WaitForSeconds(0.5f);
 
         // An item object with two children enables the collider on child 1; otherwise its own
         // collider and its hint child 0 are enabled.
         if (GameObject.Find(x.ToString()).transform.childCount == 2)
         {
-            (GameObject.Find(x.ToString()).transform.GetChild(1).gameObject.GetComponent<BoxCollider>()).enabled = true;
+            GameObject.Find(x.ToString()).transform.GetChild(1).gameObject.GetComponent<BoxCollider>().enabled = true;
         }
         else
         {
-            (GameObject.Find(x.ToString()).GetComponent<BoxCollider>()).enabled = true;
+            GameObject.Find(x.ToString()).GetComponent<BoxCollider>().enabled = true;
             GameObject.Find(x.ToString()).transform.GetChild(0).gameObject.SetActive(true);
         }
 

@@ -135,7 +135,7 @@ public class Drag : MonoBehaviour
             GameObject.Find("Make").GetComponent<MakeScr>().mask.SetActive(true);
         }
 
-        if ((gameObject.transform.tag == "bottles2"))
+        if (gameObject.transform.tag == "bottles2")
         {
             iTween.ScaleTo(gameObject, iTween.Hash("x", 1f, "y", 1f, "time", 0.1f, "easetype", iTween.EaseType.linear));
             GameObject.Find("mainbt").transform.GetChild(0).gameObject.SetActive(true);
@@ -476,7 +476,7 @@ public class Drag : MonoBehaviour
             GameObject.Find("Make").GetComponent<MakeScr>().mask.SetActive(false);
         }
 
-        if ((gameObject.transform.tag == "bottles2"))
+        if (gameObject.transform.tag == "bottles2")
         {
             iTween.ScaleTo(gameObject, iTween.Hash("x", 1.2f, "y", .8f, "time", .5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
             GameObject.Find("mainbt").transform.GetChild(0).gameObject.SetActive(false);

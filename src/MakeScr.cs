@@ -361,7 +361,7 @@ public class MakeScr : MonoBehaviour
 
         // The order is bt1, then bt2, then bt3. bt2 only unlocks cap 3, and bt3 finally arms the
         // potion bottle.
-        if ((ob.transform.name) == "bt1")
+        if (ob.transform.name == "bt1")
 		{
 			GameObject.Find("cp1").transform.parent = ob.transform;
 			yield return new WaitForSeconds(0.2f);
@@ -372,7 +372,7 @@ public class MakeScr : MonoBehaviour
 			GameObject.Find("bt2").GetComponent<BoxCollider>().enabled = true;
 			iTween.ScaleTo(GameObject.Find("bt2"), iTween.Hash("x", 1.2f, "y", 0.8f, "time", 0.5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
 		}
-		else if ((ob.transform.name) == "bt2")
+		else if (ob.transform.name == "bt2")
 		{
 
             yield return new WaitForSeconds(0.5f);
@@ -381,7 +381,7 @@ public class MakeScr : MonoBehaviour
 			GameObject.Find("cp3").GetComponent<tk2dButton>().enabled = true;
 			GameObject.Find("cp3").transform.GetChild(0).gameObject.SetActive(true);
 		}
-		else if ((ob.transform.name) == "bt3")
+		else if (ob.transform.name == "bt3")
 		{
 			GameObject.Find("cp3").transform.parent = ob.transform;
 			yield return new WaitForSeconds(0.2f);
